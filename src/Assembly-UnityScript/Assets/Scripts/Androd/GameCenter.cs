@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class GameCenter : MonoBehaviour
+{
+	public GameObject GCEventListener = null;
+
+    public GameObject GCManager = null;
+
+	public void Awake()
+	{
+		UnityEngine.Object.Instantiate((UnityEngine.Object) this.GCEventListener, base.transform.position, Quaternion.identity);
+		UnityEngine.Object.Instantiate((UnityEngine.Object) this.GCManager, base.transform.position, Quaternion.identity);
+		UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object) this);
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class LookSkyScene2 : MonoBehaviour
+{
+	public int speed = 1;
+
+	public void Update()
+	{
+		this.transform.Translate(Time.deltaTime * (float) this.speed, 0f, 0f);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

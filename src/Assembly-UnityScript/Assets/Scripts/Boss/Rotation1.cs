@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class Rotation1 : MonoBehaviour
+{
+	public int speed = 10;
+
+	public void Start()
+	{
+	}
+
+	public void Update()
+	{
+		this.transform.Rotate(Time.deltaTime * (float) this.speed, 0f, 0f);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

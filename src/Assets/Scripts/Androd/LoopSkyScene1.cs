@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LoopSkyScene1 : MonoBehaviour
+{
+	public GameObject skyOne;
+	public GameObject skyTwo;
+	private int i;
+	private int ii = 1;
+	private Transform cameraTransform;
+	private Transform skyOneTransform;
+	private Transform skyTwoTransform;
+
+	public void Awake()
+	{
+		cameraTransform = transform;
+		skyOneTransform = skyOne.transform;
+		skyTwoTransform = skyTwo.transform;
+	}
+
+	public void Strart()
+	{
+	}
+
+	public void Update()
+	{
+		if (ii == 1)
+		{
+			if (cameraTransform.position.x > skyTwo.transform.position.x)
+			{
+				i++;
+				ii = i % 2;
+				float first = skyTwo.transform.position.x + 7 - 0.1f;
+				Vector3 pos = skyOne.transform.position;
+				pos.x = first;
+				skyOne.transform.position = pos;
+			}
+		}
+		else if (ii == 0)
+		{
+			if (cameraTransform.position.x > skyOne.transform.position.x)
+			{
+				i++;
+				ii = i % 2;
+				float first1 = skyOne.transform.position.x + 7 - 0.1f;
+				Vector3 pos1 = skyTwo.transform.position;
+				pos1.x = first1;
+				skyTwo.transform.position = pos1;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

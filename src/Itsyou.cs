@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Itsyou : MonoBehaviour  {
+	public Transform itsyou;
+	public void Update(){
+
+	}
+}
