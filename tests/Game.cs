@@ -1,0 +1,37 @@
+// Test helpers: each test starts from a reset engine, loads a level through the example's builders and runs frames.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Game
+{
+	public static List<string> Log = new List<string>();
+
+	public static void Start(string level)
+	{
+		Engine.Reset();
+		Log = new List<string>();
+		Engine.Log = Log.Add;
+		Levels.Register();
+		Engine.Load(level);
+	}
+
+	public static void Run(float seconds)
+	{
+		for (float end = Time.time + seconds - 0.001f; Time.time < end;) Engine.Frame();
+	}
+
+	public static T Find<T>() where T : Component
+	{
+		return Engine.Objects.Select(go => go.GetComponent<T>()).First(c => c);
+	}
+
+	// The load of a level was asked for (whether or not this build has it).
+	public static bool Requested(string level)
+	{
+		return Log.Any(line => line.StartsWith("level \"" + level + "\""));
+	}
+}
