@@ -9,6 +9,8 @@ public static class Levels
 		Engine.Levels["0"] = Splash;
 		Engine.Levels["1"] = Menu;
 		Engine.Levels["Example 2 - Scroll View"] = LevelSelect;
+		Engine.Levels["2"] = Run;
+		Engine.Levels["3"] = Run;
 	}
 
 	static GameObject Make(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
@@ -73,5 +75,184 @@ public static class Levels
 	{
 		Make("LevelLoader").AddComponent<LevelLoader>().fadeCube = Visible("fade cube", alpha: 0);
 		Make("back button").AddComponent<BackButtonScript>();
+	}
+
+	// A box collider from (x0, y0) to (x1, y1), 20 deep.
+	static GameObject Box(string name, string tag, float x0, float y0, float x1, float y1, bool trigger = false)
+	{
+		GameObject go = Make(name, (x0 + x1) / 2, (y0 + y1) / 2, 0, tag);
+		var box = go.AddComponent<Collider>();
+		box.size = new Vector3(x1 - x0, y1 - y0, 20);
+		box.isTrigger = trigger;
+		return go;
+	}
+
+	// The ground with its top at y 0, and one chasm past x 2600 (after the mountains have looped): a pig that drops in
+	// meets the "fall" wall under the far side and sinks onto the "death" box; a jump clears it.
+	static void Ground()
+	{
+		Box("ground", "Untagged", -200, -1, 2700, 0);
+		Box("ground", "Untagged", 2730, -1, 100000, 0);
+		Box("fall wall", "fall", 2730, -50, 2830, -1);
+		Box("chasm bottom", "death", 2650, -60, 2850, -50);
+	}
+
+	// A smoke puff held out of the scene: a renderer and the script that fades it.
+	static GameObject Smoke<T>(string name) where T : Component, new()
+	{
+		GameObject smoke = Visible(name);
+		smoke.AddComponent<T>();
+		return Engine.Prefab(smoke);
+	}
+
+	// A pig standing at x on the ground: a character controller and an animation; its script comes from the caller.
+	static GameObject Pig(string tag, float x)
+	{
+		GameObject pig = Visible(tag, x);
+		pig.tag = tag;
+		var body = pig.AddComponent<CharacterController>();
+		body.center = new Vector3(0, 0.5f, 0);
+		pig.AddComponent<Animation>();
+		return pig;
+	}
+
+	static GameObject RunningPig(string tag, float x, GameObject under, GameObject fast, GameObject death)
+	{
+		GameObject pig = Pig(tag, x);
+		var move = pig.AddComponent<MovePig>();
+		move.beBigAudio = pig.AddComponent<AudioSource>();
+		move.fastAudio = pig.AddComponent<AudioSource>();
+		move.jumpAudio = pig.AddComponent<AudioSource>();
+		move.eatSound = pig.AddComponent<AudioSource>();
+		move.underSmokePrefab = under;
+		move.fastSmokePrefab = fast;
+		move.deathSmoke = death;
+		return pig;
+	}
+
+	static ChangePanel Panels(GameObject control)
+	{
+		var panels = control.AddComponent<ChangePanel>();
+		panels.uiPanel = Make("game over panel").AddComponent<UIPanelManager>();
+		panels.uiPanel2 = Make("button panel").AddComponent<UIPanelManager>();
+		return panels;
+	}
+
+	static SpriteText Text(string name)
+	{
+		return Make(name).AddComponent<SpriteText>();
+	}
+
+	// The skies (1600 apart) and the mountains that the camera's scripts leapfrog.
+	static void Scenery(GameObject camera)
+	{
+		var sky = camera.AddComponent<LoopSky>();
+		sky.skyOne = Visible("sky one", 0, -400, 300);
+		sky.skyTwo = Visible("sky two", 1600, -400, 300);
+		var mountains = camera.AddComponent<LoopMontian>();
+		mountains.montianTwo = Visible("mountain two", 900, -100, 200);
+		mountains.montianThree = Visible("mountain three", 2600, -100, 200);
+	}
+
+	// The drop point, a child of the camera ahead of the pigs at their height, and the item prefabs that it drops.
+	static void DropPoint<T>(GameObject camera) where T : Component, new()
+	{
+		GameObject point = Make("rock position", tag: "rockposition");
+		point.transform.parent = camera.transform;
+		point.transform.localPosition = new Vector3(80, -5, 50);
+		var drop = point.AddComponent<RockAndEatPosition>();
+		GameObject rock = Visible("rock");
+		rock.tag = "rock";
+		rock.AddComponent<RockRun>();
+		var body = rock.AddComponent<CharacterController>();
+		body.center = new Vector3(0, 1, 0);
+		body.size = new Vector3(2, 2, 2);
+		drop.rockPrefab = Engine.Prefab(rock);
+		drop.bigFast = Item<T>("bigFast");
+		drop.smallFast = Item<T>("smallFast");
+		drop.beBig = Item<T>("beBig");
+	}
+
+	// An item: a renderer, a trigger box and the eating script; only the grow item makes the eater bigger.
+	static GameObject Item<T>(string name) where T : Component, new()
+	{
+		GameObject item = Visible(name);
+		var box = item.AddComponent<Collider>();
+		box.size = new Vector3(1.5f, 1.5f, 1.5f);
+		box.isTrigger = true;
+		T eat = item.AddComponent<T>();
+		bool grows = name == "beBig";
+		if (eat is Eat single)
+		{
+			single.changeBig = grows;
+			single.stillTime = name == "smallFast" ? 3 : 5;
+		}
+		if (eat is TeamEat team)
+		{
+			team.changeBig = grows;
+			team.stillTime = name == "smallFast" ? 3 : 5;
+		}
+		return Engine.Prefab(item);
+	}
+
+	// Levels "2" and "3" (the snow run has the same scripts): the single run.
+	static void Run()
+	{
+		Ground();
+		GameObject under = Smoke<FadeOut>("under smoke"), fast = Smoke<FadeOut>("fast smoke"), death = Smoke<FadeOut>("death smoke");
+		GameObject boy = RunningPig("boy", -0.78f, under, fast, death), girl = RunningPig("girl", 4, under, fast, death);
+
+		GameObject control = Make("Control", tag: "control");
+		control.AddComponent<BehindGo>();
+		var born = control.AddComponent<BornAndDate>();
+		born.boyPrefab = Engine.Prefab(RunningPig("boy", 0, under, fast, death));
+		born.girlPrefab = Engine.Prefab(RunningPig("girl", 0, under, fast, death));
+		born.bornSmoke = Smoke<FadeOut>("born smoke");
+		born.boyNum = Text("boys");
+		born.girlNum = Text("girls");
+		Panels(control);
+		var menu = control.AddComponent<MenuControl>();
+		menu.loading = Visible("loading");
+		menu.loading.renderer.enabled = false;
+		menu.retry = Visible("retry");
+		menu.menu = Visible("menu");
+
+		GameObject camera = MainCamera(0, 6, -50);
+		var follow = camera.AddComponent<CameraFollow>();
+		follow.scoreShow = Text("score");
+		follow.maxScoreShow = Text("best");
+		follow.lostScoreShow = Text("final score");
+		follow.lostMaxScoreShow = Text("final best");
+		follow.downOver = Visible("down over");
+		follow.farmCube = Visible("farm cube");
+		follow.word = Visible("word");
+		follow.noGirl = Blank("noGirl");
+		follow.noBoy = Blank("noBoy");
+		follow.farmTexTure = Blank("farmTexTure");
+		follow.cubeNoBoy = Blank("cubeNoBoy");
+		follow.cubeNoGirl = Blank("cubeNoGirl");
+		follow.waitingforme = Blank("waitingforme");
+		follow.becarefulnexttime = Blank("becarefulnexttime");
+		follow.helpme = Blank("helpme");
+		follow.ihatehills = Blank("ihatehills");
+		Scenery(camera);
+		DropPoint<Eat>(camera);
+		GameObject hint = Visible("tap hint");
+		hint.transform.parent = camera.transform;
+		hint.transform.localPosition = new Vector3(0, 0, 20);
+		var tap = hint.AddComponent<Tap>();
+		tap.tap1 = Blank("tap1");
+		tap.tap2 = Blank("tap2");
+		follow.tap = hint;
+
+		for (int x = 30; x <= 3000; x += 30)
+		{
+			GameObject coin = Box("coin", "Untagged", x - 0.5f, 0, x + 0.5f, 1, true);
+			coin.GetComponent<Collider>().size = new Vector3(1, 1, 1);
+			coin.AddComponent<Coin>();
+			Visible("coin face", x, 0.5f).transform.parent = coin.transform;
+		}
+		Box("show box", "show", -102, -20, -98, 30, true).AddComponent<ShowBox>();
+		foreach (int x in new[] { 60, 200, 400 }) Visible("cloud", x, 40, 100).AddComponent<SkyMove>();
 	}
 }

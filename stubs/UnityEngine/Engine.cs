@@ -16,6 +16,7 @@ namespace UnityEngine
 		public static Action<string> Log = text => { };
 
 		internal static List<GameObject> scene = new List<GameObject>();
+		internal static int version;
 		internal static List<GameObject> dying = new List<GameObject>();
 		internal static string nextLevel;
 		internal static AsyncOperation nextLoad;

@@ -80,6 +80,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
+			Engine.version++;
 			var component = new T();
 			component.gameObject = this;
 			components.Add(component);
@@ -119,6 +120,7 @@ namespace UnityEngine
 		// A prefab is held out of the scene; Instantiate puts its copy in.
 		internal void SetInScene(bool value)
 		{
+			Engine.version++;
 			if (value && !inScene) Engine.scene.Add(this);
 			if (!value) Engine.scene.Remove(this);
 			inScene = value;
@@ -129,6 +131,7 @@ namespace UnityEngine
 		{
 			if (destroyed) return;
 			destroyed = true;
+			Engine.version++;
 			Engine.scene.Remove(this);
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.Kill();
 			transform.parent?.children.Remove(transform);

@@ -75,10 +75,18 @@ namespace UnityEngine
 	public static class Physics
 	{
 		internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static List<Collider> all = new List<Collider>();
+		static int allAt = -1;
 
-		internal static List<Collider> Colliders()
+		// The colliders of the active objects; the list of the scene's colliders is made anew when the scene changes.
+		internal static IEnumerable<Collider> Colliders()
 		{
-			return Engine.scene.Where(go => go.Live).SelectMany(go => go.components.OfType<Collider>()).ToList();
+			if (allAt != Engine.version)
+			{
+				all = Engine.scene.SelectMany(go => go.components.OfType<Collider>()).ToList();
+				allAt = Engine.version;
+			}
+			return all.Where(c => c.gameObject.Live);
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit)
@@ -124,13 +132,13 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			List<Collider> moving = Colliders().Where(c => !c.Static).ToList();
+			Vector3[] min = moving.Select(c => c.Min).ToArray(), max = moving.Select(c => c.Max).ToArray();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < moving.Count; i++)
 				for (int j = i + 1; j < moving.Count; j++)
-				{
-					Collider a = moving[i], b = moving[j];
-					if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && a.Overlaps(b, 0)) now.Add((a, b));
-				}
+					if (min[i].x < max[j].x && min[j].x < max[i].x && min[i].y < max[j].y && min[j].y < max[i].y && min[i].z < max[j].z && min[j].z < max[i].z
+						&& (moving[i].isTrigger || moving[j].isTrigger) && moving[i].gameObject != moving[j].gameObject)
+						now.Add((moving[i], moving[j]));
 			foreach ((Collider a, Collider b) in now.Where(pair => !touching.Contains(pair)).ToList())
 			{
 				Engine.Send(a.gameObject, "OnTriggerEnter", b);
