@@ -11,6 +11,7 @@ public static class Levels
 		Engine.Levels["Example 2 - Scroll View"] = LevelSelect;
 		Engine.Levels["2"] = Run;
 		Engine.Levels["3"] = Run;
+		Engine.Levels["teamwork"] = Teamwork;
 	}
 
 	static GameObject Make(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
@@ -138,6 +139,22 @@ public static class Levels
 		return panels;
 	}
 
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field).SetValue(target, value);
+	}
+
+	// What the camera's script shows: the four score texts, the game-over objects and the nine textures.
+	static void Screen(Component follow)
+	{
+		foreach (var (field, name) in new[] { ("scoreShow", "score"), ("maxScoreShow", "best"), ("lostScoreShow", "final score"), ("lostMaxScoreShow", "final best") })
+			Set(follow, field, Text(name));
+		foreach (var (field, name) in new[] { ("downOver", "down over"), ("farmCube", "farm cube"), ("word", "word") })
+			Set(follow, field, Visible(name));
+		foreach (string texture in new[] { "noGirl", "noBoy", "farmTexTure", "cubeNoBoy", "cubeNoGirl", "waitingforme", "becarefulnexttime", "helpme", "ihatehills" })
+			Set(follow, texture, Blank(texture));
+	}
+
 	static SpriteText Text(string name)
 	{
 		return Make(name).AddComponent<SpriteText>();
@@ -218,23 +235,7 @@ public static class Levels
 		menu.menu = Visible("menu");
 
 		GameObject camera = MainCamera(0, 6, -50);
-		var follow = camera.AddComponent<CameraFollow>();
-		follow.scoreShow = Text("score");
-		follow.maxScoreShow = Text("best");
-		follow.lostScoreShow = Text("final score");
-		follow.lostMaxScoreShow = Text("final best");
-		follow.downOver = Visible("down over");
-		follow.farmCube = Visible("farm cube");
-		follow.word = Visible("word");
-		follow.noGirl = Blank("noGirl");
-		follow.noBoy = Blank("noBoy");
-		follow.farmTexTure = Blank("farmTexTure");
-		follow.cubeNoBoy = Blank("cubeNoBoy");
-		follow.cubeNoGirl = Blank("cubeNoGirl");
-		follow.waitingforme = Blank("waitingforme");
-		follow.becarefulnexttime = Blank("becarefulnexttime");
-		follow.helpme = Blank("helpme");
-		follow.ihatehills = Blank("ihatehills");
+		Screen(camera.AddComponent<CameraFollow>());
 		Scenery(camera);
 		DropPoint<Eat>(camera);
 		GameObject hint = Visible("tap hint");
@@ -243,7 +244,7 @@ public static class Levels
 		var tap = hint.AddComponent<Tap>();
 		tap.tap1 = Blank("tap1");
 		tap.tap2 = Blank("tap2");
-		follow.tap = hint;
+		camera.GetComponent<CameraFollow>().tap = hint;
 
 		for (int x = 30; x <= 3000; x += 30)
 		{
@@ -254,5 +255,65 @@ public static class Levels
 		}
 		Box("show box", "show", -102, -20, -98, 30, true).AddComponent<ShowBox>();
 		foreach (int x in new[] { 60, 200, 400 }) Visible("cloud", x, 40, 100).AddComponent<SkyMove>();
+	}
+
+	static GameObject TeamPig(string tag, float x, GameObject under, GameObject fast, GameObject death)
+	{
+		GameObject pig = Pig(tag, x);
+		var move = pig.AddComponent<TeamMovePig>();
+		move.underSmokePrefab = under;
+		move.fastSmokePrefab = fast;
+		move.deathSmoke = death;
+		pig.AddComponent<Itsyou>();
+		return pig;
+	}
+
+	// Level "teamwork": the player's pig is the boy; the partner's, the girl, is run by RemotePig from GameKit's messages.
+	static void Teamwork()
+	{
+		Ground();
+		GameObject under = Smoke<TeamFadeOut>("under smoke"), fast = Smoke<TeamFadeOut>("fast smoke"), death = Smoke<TeamFadeOut>("death smoke");
+		GameObject boy = TeamPig("boy", 1, under, fast, death), girl = TeamPig("girl", 5, under, fast, death);
+		girl.GetComponent<TeamMovePig>().enabled = false;
+		var remote = girl.AddComponent<RemotePig>();
+		remote.underSmokePrefab = under;
+		remote.deathSmoke = death;
+
+		GameObject control = Make("Control", tag: "control");
+		control.AddComponent<TeamBehindGo>();
+		var date = control.AddComponent<TeamDate>();
+		date.boyNum = Text("boys");
+		date.girlNum = Text("girls");
+		Panels(control);
+		var scripts = control.AddComponent<ControlScripts>();
+		scripts.chooseAudio = control.AddComponent<AudioSource>();
+		scripts.beginAudio = control.AddComponent<AudioSource>();
+		scripts.loading = Visible("loading");
+		scripts.loading.renderer.enabled = false;
+		scripts.retry = Visible("retry");
+		scripts.menu = Visible("menu");
+		scripts.GUICamera = Make("GUI Camera").AddComponent<Camera>();
+		scripts.wall = Visible("wall");
+		scripts.match = Visible("match");
+		scripts.back = Visible("back");
+		scripts.boy = boy;
+		scripts.girl = girl;
+		var menu = control.AddComponent<TeamMenuControl>();
+		menu.loading = scripts.loading;
+		menu.retry = scripts.retry;
+		menu.menu = scripts.menu;
+		var start = control.AddComponent<StartPosition>();
+		start.boyPosition = boy.transform;
+		start.girlPosition = girl.transform;
+
+		GameObject camera = MainCamera(1, 3, -50);
+		var follow = camera.AddComponent<TeamCameraFollow>();
+		follow.control = control;
+		follow.boy = boy;
+		follow.girl = girl;
+		follow.tap = Visible("tap");
+		Screen(follow);
+		Scenery(camera);
+		DropPoint<TeamEat>(camera);
 	}
 }

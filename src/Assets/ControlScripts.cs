@@ -122,7 +122,7 @@ public class ControlScripts : MonoBehaviour  {
 	
 
 	public void Back(){
-
+		StartCoroutine(Load());
 	}
 	public void OnMenu(){
 		//回到菜单界面，加载第一级场景
@@ -131,7 +131,7 @@ public class ControlScripts : MonoBehaviour  {
 		Destroy(retry);
 		Destroy(menu);
 		loading.renderer.enabled=true;
-		
+		StartCoroutine(Load1());
 	}
 	public void OnRetry(){
 				//重玩，加载第二级场景
@@ -140,6 +140,7 @@ public class ControlScripts : MonoBehaviour  {
 		Destroy(retry);
 		Destroy(menu);
 		loading.renderer.enabled=true;
+		StartCoroutine(Load2());
 	}
 	public IEnumerator Load(){
 		AsyncOperation async =Application.LoadLevelAsync("1");

@@ -106,7 +106,7 @@ public class TeamBehindGo : MonoBehaviour {
 		ifBehind = false;
 		for(int i = 0;i < allPigs.length;i++) {
 			GameObject pig = (GameObject)allPigs[i];
-			MovePig movePig = (MovePig)pig.GetComponent("TeamMovePig");
+			TeamMovePig movePig = (TeamMovePig)pig.GetComponent("TeamMovePig");
 			if(movePig && !movePig.ifDeath) movePig.StartCoroutine(movePig.SetSpeed(speed,stillTime));
 		}
 	}

@@ -31,6 +31,7 @@ public class TeamMenuControl : MonoBehaviour {
 		menu.renderer.enabled = false;
 			
 		loading.renderer.enabled = true;
+		StartCoroutine(Load2());
 	}
 	
 	//加载场景1
