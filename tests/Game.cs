@@ -24,6 +24,14 @@ public static class Game
 		for (float end = Time.time + seconds - 0.001f; Time.time < end;) Engine.Frame();
 	}
 
+	public static GameObject Boy { get { return GameObject.FindWithTag("boy"); } }
+	public static GameObject Girl { get { return GameObject.FindWithTag("girl"); } }
+
+	public static void Put(GameObject go, float x, float y)
+	{
+		go.transform.position = new Vector3(x, y, 0);
+	}
+
 	public static T Find<T>() where T : Component
 	{
 		return Engine.Objects.Select(go => go.GetComponent<T>()).First(c => c);

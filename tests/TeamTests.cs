@@ -5,14 +5,11 @@ using Xunit;
 // The team run, level "teamwork": J11 the player's pig and the team, J12 the partner's pig.
 public class TeamTests
 {
-	static GameObject Boy { get { return GameObject.FindWithTag("boy"); } }
-	static GameObject Girl { get { return GameObject.FindWithTag("girl"); } }
-
 	[Fact]
 	public void TheTeamRunsEatsTogetherTiltsTheViewAndEnds()
 	{
 		Game.Start("teamwork");
-		GameObject boy = Boy, girl = Girl;
+		GameObject boy = Game.Boy, girl = Game.Girl;
 		Game.Run(0.02f);
 		Assert.Equal(1, boy.transform.position.x, 0);
 		Assert.Equal(5, girl.transform.position.x, 0);
@@ -37,7 +34,7 @@ public class TeamTests
 		Assert.Equal((int) (Camera.mainCamera.transform.position.x * 0.7f), follow.score);
 		Assert.Equal(follow.score, PlayerPrefs.GetInt("Team Score"));
 
-		boy.transform.position = new Vector3(2705, -48, 0);
+		Game.Put(boy, 2705, -48);
 		Game.Run(1);
 		Assert.False(boy);
 		Assert.True(Game.Find<TeamDate>().gameOver);
@@ -53,7 +50,7 @@ public class TeamTests
 	{
 		Game.Start("teamwork");
 		var scripts = Game.Find<ControlScripts>();
-		GameObject girl = Girl;
+		GameObject girl = Game.Girl;
 		Game.Run(0.1f);
 		Assert.True(scripts.chooseAudio.isPlaying);
 		scripts.SendPosition("60,2,0");

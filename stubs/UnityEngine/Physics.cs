@@ -25,9 +25,11 @@ namespace UnityEngine
 		// A solid box that does not move itself (the ground) takes part in no trigger event, as a static collider in Unity.
 		internal bool Static { get { return !isTrigger && !(this is CharacterController); } }
 
-		internal bool Overlaps(Collider other, float margin)
+		// Overlapping, or within a hundredth of touching.
+		internal bool Touches(Collider other)
 		{
 			Vector3 a = Min, b = Max, c = other.Min, d = other.Max;
+			const float margin = 0.01f;
 			return a.x < d.x + margin && c.x < b.x + margin && a.y < d.y + margin && c.y < b.y + margin && a.z < d.z + margin && c.z < b.z + margin;
 		}
 	}
@@ -48,7 +50,6 @@ namespace UnityEngine
 			float bottom = Min.y, foot = bottom - transform.position.y;
 			Vector3 to = transform.position + new Vector3(motion.x, 0, motion.z);
 			transform.position = to;
-			isGrounded = false;
 			float landing = float.MinValue;
 			if (motion.y <= 0)
 				foreach (Collider ground in Physics.Colliders().Where(c => c.Static && c != this))
@@ -60,7 +61,7 @@ namespace UnityEngine
 			isGrounded = landing > float.MinValue;
 			to.y = isGrounded ? landing - foot : to.y + motion.y;
 			transform.position = to;
-			foreach (Collider touched in Physics.Colliders().Where(c => !c.isTrigger && c != this && Overlaps(c, 0.01f)).ToList())
+			foreach (Collider touched in Physics.Colliders().Where(c => !c.isTrigger && c != this && Touches(c)).ToList())
 				Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = touched });
 		}
 	}
