@@ -131,12 +131,11 @@ public static class Levels
 		return pig;
 	}
 
-	static ChangePanel Panels(GameObject control)
+	static void Panels(GameObject control)
 	{
 		var panels = control.AddComponent<ChangePanel>();
 		panels.uiPanel = Make("game over panel").AddComponent<UIPanelManager>();
 		panels.uiPanel2 = Make("button panel").AddComponent<UIPanelManager>();
-		return panels;
 	}
 
 	static void Set(object target, string field, object value)
@@ -198,17 +197,8 @@ public static class Levels
 		box.size = new Vector3(1.5f, 1.5f, 1.5f);
 		box.isTrigger = true;
 		T eat = item.AddComponent<T>();
-		bool grows = name == "beBig";
-		if (eat is Eat single)
-		{
-			single.changeBig = grows;
-			single.stillTime = name == "smallFast" ? 3 : 5;
-		}
-		if (eat is TeamEat team)
-		{
-			team.changeBig = grows;
-			team.stillTime = name == "smallFast" ? 3 : 5;
-		}
+		Set(eat, "changeBig", name == "beBig");
+		Set(eat, "stillTime", name == "smallFast" ? 3 : 5);
 		return Engine.Prefab(item);
 	}
 
@@ -217,7 +207,8 @@ public static class Levels
 	{
 		Ground();
 		GameObject under = Smoke<FadeOut>("under smoke"), fast = Smoke<FadeOut>("fast smoke"), death = Smoke<FadeOut>("death smoke");
-		GameObject boy = RunningPig("boy", -0.78f, under, fast, death), girl = RunningPig("girl", 4, under, fast, death);
+		RunningPig("boy", -0.78f, under, fast, death);
+		RunningPig("girl", 4, under, fast, death);
 
 		GameObject control = Make("Control", tag: "control");
 		control.AddComponent<BehindGo>();
