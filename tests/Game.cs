@@ -36,10 +36,4 @@ public static class Game
 	{
 		return Engine.Objects.Select(go => go.GetComponent<T>()).First(c => c);
 	}
-
-	// The load of a level was asked for (whether or not this build has it).
-	public static bool Requested(string level)
-	{
-		return Log.Any(line => line.StartsWith("level \"" + level + "\""));
-	}
 }

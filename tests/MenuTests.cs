@@ -28,7 +28,7 @@ public class MenuTests
 		typeof(StartScript).GetMethod(button).Invoke(Game.Find<StartScript>(), null);
 		Game.Run(0.02f);
 		Assert.True(fadeCube.renderer.material.color.a > 0);
-		Assert.True(Game.Requested(level));
+		Assert.Equal(level, Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -50,14 +50,14 @@ public class MenuTests
 		PlayerPrefs.SetInt("Player Score", 2000);
 		Game.Find<LevelLoader>().LoadSnow();
 		Game.Run(0.1f);
-		Assert.False(Game.Requested("3"));
+		Assert.Equal("Example 2 - Scroll View", Application.loadedLevelName);
 		PlayerPrefs.SetInt("Player Score", 2001);
 		Game.Find<LevelLoader>().LoadSnow();
 		Game.Run(0.1f);
-		Assert.True(Game.Requested("3"));
+		Assert.Equal("3", Application.loadedLevelName);
 		Game.Start("Example 2 - Scroll View");
 		Game.Find<LevelLoader>().Load();
 		Game.Run(0.1f);
-		Assert.True(Game.Requested("2"));
+		Assert.Equal("2", Application.loadedLevelName);
 	}
 }

@@ -76,7 +76,6 @@ namespace UnityEngine
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -160,7 +159,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Animation animation { get { return gameObject.animation; } }
-		public Collider collider { get { return gameObject.collider; } }
 
 		public bool CompareTag(string tag) { return gameObject.tag == tag; }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }

@@ -133,7 +133,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public WrapMode wrapMode;
-		public string playing;
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public AnimationState this[string clip]
@@ -141,9 +140,10 @@ namespace UnityEngine
 			get { return states.TryGetValue(clip, out AnimationState state) ? state : states[clip] = new AnimationState(); }
 		}
 
-		public void Play(string clip) { playing = clip; }
+		// Nothing is drawn: playing a clip changes nothing that the scripts read.
+		public void Play(string clip) { }
 
-		public void CrossFade(string clip) { playing = clip; }
+		public void CrossFade(string clip) { }
 
 		internal override Component Copy(GameObject to)
 		{
