@@ -206,7 +206,7 @@ public class TeamCameraFollow : MonoBehaviour {
 		
 		//积分变化脚本
 		//一开始积分为0，并且禁止执行，当达到积分后开始
-		if(score != 0 && scoreShow && !string.IsNullOrEmpty(maxScoreTextShow) 
+		if(score != 0 && scoreShow
 			&& maxScore != 0 && maxScoreShow) {
 			//2d字体显示积分				
 			scoreText = score.ToString();
