@@ -9,9 +9,9 @@ public class MovePig : MonoBehaviour  {
 	public GameObject underSmokePrefab;//小猪奔跑烟的预制体
 	public GameObject fastSmokePrefab;//小猪加速奔跑烟的预制体
 	private float smokeTime=0.5f;//产生烟的间隔时间
-	private int nowSmokeTime;//现在烟的时间
+	private float nowSmokeTime;//现在烟的时间
 	private float fastSmokeTime=0.25f;//加速时产生烟的间隔时间
-	private int fastNowSmokeTime;//加速状态下现在烟的时间
+	private float fastNowSmokeTime;//加速状态下现在烟的时间
 	public int speed=20;
 	public int jumpSpeed=20;//跳跃速度
 	private int gravity=20;
@@ -103,7 +103,7 @@ public class MovePig : MonoBehaviour  {
 			if(Time.time>nowSmokeTime)
 			{
 				Instantiate(underSmokePrefab,myTransform.position,Quaternion.identity);//产生小猪下的烟雾
-				nowSmokeTime=(int)(Time.time+smokeTime);
+				nowSmokeTime=Time.time+smokeTime;
 			}
 
 			int touchCount=Input.touchCount;
@@ -143,12 +143,12 @@ public class MovePig : MonoBehaviour  {
 		}
 		if(speed>50)//当加速时发出相应的声音
 		{
-			fastAudio.Play();
+			if(!fastAudio.isPlaying) fastAudio.Play();
 			//加速后拖尾巴的特效
 			if(Time.time>fastNowSmokeTime)
 			{
 				Instantiate(fastSmokePrefab,myTransform.position,Quaternion.identity);
-				fastNowSmokeTime=(int)(Time.time+fastSmokeTime);
+				fastNowSmokeTime=Time.time+fastSmokeTime;
 			}
 		}
 		else

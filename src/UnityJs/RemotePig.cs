@@ -23,7 +23,7 @@ public class RemotePig : MonoBehaviour {
 	private int animationNum;
 	
 	//产生烟的一个中间变量，让它们不会连续产生很多个烟
-	private int nowSmokeTime;
+	private float nowSmokeTime;
 	
 	//当前角度
 	private Vector3 moveDirection = Vector3.zero;
@@ -111,7 +111,7 @@ public class RemotePig : MonoBehaviour {
 			//产生落地烟
 			if(Time.time > nowSmokeTime) {
 				Instantiate(underSmokePrefab, myTransform.position, Quaternion.identity);
-				nowSmokeTime = (int)(Time.time+smokeTime);
+				nowSmokeTime = Time.time+smokeTime;
 			}
 			
 			//如果触发了跳起的按钮

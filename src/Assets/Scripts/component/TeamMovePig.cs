@@ -13,10 +13,10 @@ public class TeamMovePig : MonoBehaviour
 	
 	private int animationNum;					//动画编号
 	private float smokeTime = 0.5f;				//地上烟产生间隔
-	private int nowSmokeTime;					//地面烟雾播放时计时器
+	private float nowSmokeTime;					//地面烟雾播放时计时器
 	
 	private float fastSmokeTime = 0.25f;		//加速烟雾产生间隔
-	private int fastNowSmokeTime;				//加速烟雾播放时计时器
+	private float fastNowSmokeTime;				//加速烟雾播放时计时器
 	
 	public int speed=20;						//x轴移动速度
 	public int jumpSpeed=20;					//y轴跳跃速度
@@ -109,7 +109,7 @@ public class TeamMovePig : MonoBehaviour
 			if(Time.time>nowSmokeTime)
 			{
 				Instantiate(underSmokePrefab,myTransform.position,Quaternion.identity);		
-				nowSmokeTime=(int)(Time.time+smokeTime);
+				nowSmokeTime=Time.time+smokeTime;
 			}
 			
 			
@@ -171,7 +171,7 @@ public class TeamMovePig : MonoBehaviour
 			if(Time.time>fastNowSmokeTime)
 			{
 				Instantiate(fastSmokePrefab,myTransform.position,Quaternion.identity);		
-				fastNowSmokeTime=(int)(Time.time+fastSmokeTime);
+				fastNowSmokeTime=Time.time+fastSmokeTime;
 			}
 		}
 		
