@@ -32,6 +32,12 @@ public static class Game
 		go.transform.position = new Vector3(x, y, 0);
 	}
 
+	// The puffs of a smoke prefab in the scene; with rightOf, only those right of that x.
+	public static int Smoke(string name, float rightOf = float.MinValue)
+	{
+		return Engine.Objects.Count(go => go.name == name + "(Clone)" && go.transform.position.x > rightOf);
+	}
+
 	public static T Find<T>() where T : Component
 	{
 		return Engine.Objects.Select(go => go.GetComponent<T>()).First(c => c);

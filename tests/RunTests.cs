@@ -16,6 +16,7 @@ public class RunTests
 		Assert.Equal(0, boy.transform.position.y);
 		GameObject smoke = GameObject.Find("under smoke(Clone)");
 		Assert.True(smoke.renderer.material.color.a < 1);
+		Assert.InRange(Game.Smoke("under smoke"), 2, 4);
 		Input.touchCount = 1;
 		Game.Run(0.1f);
 		Input.touchCount = 0;
@@ -27,6 +28,10 @@ public class RunTests
 		Assert.True(boy.GetComponent<CharacterController>().isGrounded);
 		Assert.True(boy.transform.position.x > 100);
 		Assert.Equal(23, boy.GetComponent<MovePig>().speed);
+		boy.GetComponent<MovePig>().speed = 60;
+		Game.Run(0.5f);
+		Assert.InRange(Game.Smoke("fast smoke"), 1, 3);
+		Assert.True(boy.GetComponent<MovePig>().fastAudio.time > 0.4f);
 		Game.Put(boy, 2705, -48);
 		for (int i = 0; i < 100 && boy; i++) Engine.Frame();
 		Assert.False(boy);

@@ -33,6 +33,7 @@ public class TeamTests
 		var follow = Game.Find<TeamCameraFollow>();
 		Assert.Equal((int) (Camera.mainCamera.transform.position.x * 0.7f), follow.score);
 		Assert.Equal(follow.score, PlayerPrefs.GetInt("Team Score"));
+		Assert.InRange(Game.Smoke("fast smoke"), 1, 3);
 
 		Game.Put(boy, 2705, -48);
 		Game.Run(1);
@@ -43,6 +44,10 @@ public class TeamTests
 		Game.Find<TeamMenuControl>().OnRetry();
 		Game.Run(0.1f);
 		Assert.Equal(2, Game.Log.Count(line => line == "level \"teamwork\" loaded"));
+		int best = PlayerPrefs.GetInt("Team Score");
+		Game.Run(1);
+		Assert.Equal(Game.Find<TeamCameraFollow>().score.ToString(), GameObject.Find("score").GetComponent<SpriteText>().Text);
+		Assert.Equal(best.ToString(), GameObject.Find("best").GetComponent<SpriteText>().Text);
 	}
 
 	[Fact]
@@ -58,6 +63,8 @@ public class TeamTests
 		Game.Run(1);
 		Assert.Equal(0, girl.transform.position.y);
 		Assert.True(girl.transform.position.x > 70);
+		Assert.InRange(Game.Smoke("under smoke", 50), 1, 2);
+		Assert.InRange(Game.Smoke("under smoke"), 2, 4);
 		scripts.touchNum = 1;
 		Game.Run(0.3f);
 		Assert.True(girl.transform.position.y > 1);

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): time, input, random numbers, saved settings, level loading, and the
-// renderer, animation, sound and camera parts, as far as the game's scripts call them. Nothing is drawn or heard:
-// what would be is kept as state, and set textures are written to Engine.Log.
+// renderer, animation, sound and camera parts, as far as the game's scripts call them, and a sound's play position.
+// Nothing is drawn or heard: what would be is kept as state, and set textures are written to Engine.Log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -157,8 +157,12 @@ namespace UnityEngine
 	{
 		public float volume = 1;
 		public bool isPlaying;
+		float startedAt;
 
-		public void Play() { isPlaying = true; }
+		// Where the clip is, in seconds: Play starts it again from the beginning.
+		public float time { get { return isPlaying ? Time.time - startedAt : 0; } }
+
+		public void Play() { isPlaying = true; startedAt = Time.time; }
 
 		public void Stop() { isPlaying = false; }
 	}
