@@ -98,8 +98,4 @@ public class BehindGo : MonoBehaviour
 	{
 		ifBehind = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

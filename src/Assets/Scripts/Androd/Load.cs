@@ -58,8 +58,4 @@ public class LevelLoader : MonoBehaviour
 			yield return async;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

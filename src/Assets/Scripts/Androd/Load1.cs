@@ -18,8 +18,4 @@ public class Load1 : MonoBehaviour
 		yield return new WaitForSeconds(1.5f);
 		AsyncOperation async = Application.LoadLevelAsync("1");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

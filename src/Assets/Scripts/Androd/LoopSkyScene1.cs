@@ -50,8 +50,4 @@ public class LoopSkyScene1 : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -108,8 +108,4 @@ public class BornAndDate : MonoBehaviour
 	{
 		return gameOver;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

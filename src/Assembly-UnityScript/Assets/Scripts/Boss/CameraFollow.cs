@@ -272,8 +272,4 @@ public class CameraFollow : MonoBehaviour
 	{
 		this.score += 50;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

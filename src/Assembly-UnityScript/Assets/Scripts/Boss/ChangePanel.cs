@@ -27,8 +27,4 @@ public class ChangePanel : MonoBehaviour
 			this.uiPanel2.BringIn(i);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

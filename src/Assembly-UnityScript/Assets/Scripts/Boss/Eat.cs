@@ -60,8 +60,4 @@ public class Eat : MonoBehaviour
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class FadeOut : MonoBehaviour
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

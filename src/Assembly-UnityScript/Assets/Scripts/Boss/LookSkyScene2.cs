@@ -10,8 +10,4 @@ public class LookSkyScene2 : MonoBehaviour
 	{
 		this.transform.Translate(Time.deltaTime * (float) this.speed, 0f, 0f);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -61,8 +61,4 @@ public class LoopMontian : MonoBehaviour
 			this.oneLongMontian += 1720;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -14,8 +14,4 @@ public class Rotation1 : MonoBehaviour
 	{
 		this.transform.Rotate(Time.deltaTime * (float) this.speed, 0f, 0f);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

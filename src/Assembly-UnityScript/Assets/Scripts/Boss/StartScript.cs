@@ -66,8 +66,4 @@ public class StartScript : MonoBehaviour
 	public void GameCenterStart()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -14,8 +14,4 @@ public class Aniantion : MonoBehaviour
 	public void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }
