@@ -64,8 +64,7 @@ public class TeamBehindGo : MonoBehaviour {
 				kTransform2 = (Transform)kPig2.GetComponent(typeof(Transform));
 				k2x = kTransform2.position.x;
 				if(k1x > k2x) {
-					GameObject p = null;
-					p = (GameObject)allPigs[j];
+					GameObject p = (GameObject)allPigs[j];
 					allPigs[j] = allPigs[j+1];
 					allPigs[j+1] = p;
 				}

@@ -44,8 +44,7 @@ public class BehindGo : MonoBehaviour
 				k2x = kTransform2.position.x;
 				if (k1x > k2x)
 				{
-					GameObject objectTemp = null;
-					objectTemp = (GameObject) allPigs[i];
+					GameObject objectTemp = (GameObject) allPigs[i];
 					allPigs[i] = allPigs[i + 1];
 					allPigs[i + 1] = objectTemp;
 				}
@@ -63,7 +62,7 @@ public class BehindGo : MonoBehaviour
 			move = (MovePig) frontPig.GetComponent("MovePig");
 
 			avargeX = frontX - behindX;
-			if (avargeX > far && ifBehind && (bool) behindPig)
+			if (avargeX > far && ifBehind && behindPig)
 			{
 				movePig = (MovePig) behindPig.GetComponent("MovePig");
 				if (movePig.ifDeath == false)
@@ -73,7 +72,7 @@ public class BehindGo : MonoBehaviour
 				}
 			}
 
-			if ((bool) move && move.ifDeath == false)
+			if (move && move.ifDeath == false)
 			{
 				transformPig = frontPig.transform;
 			}

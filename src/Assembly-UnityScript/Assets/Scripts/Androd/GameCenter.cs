@@ -10,9 +10,9 @@ public class GameCenter : MonoBehaviour
 
 	public void Awake()
 	{
-		UnityEngine.Object.Instantiate((UnityEngine.Object) this.GCEventListener, base.transform.position, Quaternion.identity);
-		UnityEngine.Object.Instantiate((UnityEngine.Object) this.GCManager, base.transform.position, Quaternion.identity);
-		UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object) this);
+		UnityEngine.Object.Instantiate(this.GCEventListener, base.transform.position, Quaternion.identity);
+		UnityEngine.Object.Instantiate(this.GCManager, base.transform.position, Quaternion.identity);
+		UnityEngine.Object.DontDestroyOnLoad(this);
 	}
 
 	public virtual void Start()

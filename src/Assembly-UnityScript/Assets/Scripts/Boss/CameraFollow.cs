@@ -115,18 +115,18 @@ public class CameraFollow : MonoBehaviour
 
 	public void Update()
 	{
-		if (!(this.gravityY <= 0.7f))
+		if (this.gravityY > 0.7f)
 		{
 			this.gravityY = 0.7f;
 		}
-		else if (!(this.gravityY >= -0.7f))
+		else if (this.gravityY < -0.7f)
 		{
 			this.gravityY = -0.7f;
 		}
 		this.target = this.behindGoScript.transformPig;
-		if ((bool) this.target)
+		if (this.target)
 		{
-			if (!(Vector3.Distance(this.target.position, this.lastTarget) <= 5f))
+			if (Vector3.Distance(this.target.position, this.lastTarget) > 5f)
 			{
 				this.lastTarget = Vector3.Lerp(this.lastTarget, this.target.position, Time.time);
 			}
@@ -147,7 +147,7 @@ public class CameraFollow : MonoBehaviour
 			UnityEngine.Object.Destroy(this.tap);
 			GameObject gameObject = GameObject.FindWithTag("boy");
 			GameObject gameObject2 = GameObject.FindWithTag("girl");
-			if ((bool) gameObject)
+			if (gameObject)
 			{
 				int min = UnityEngine.Random.Range(0, 2);
 				if (this.ifword)
@@ -183,7 +183,7 @@ public class CameraFollow : MonoBehaviour
 					this.farmCube.renderer.material.SetTexture("_MainTex", this.cubeNoGirl);
 				}
 			}
-			if ((bool) gameObject2)
+			if (gameObject2)
 			{
 				int min2 = UnityEngine.Random.Range(0, 2);
 				if (this.ifword)
@@ -237,30 +237,28 @@ public class CameraFollow : MonoBehaviour
 
 	public void LateUpdate()
 	{
-		if (!(bool) this.target)
+		if (!this.target)
 		{
 			return;
 		}
-		float y = this.target.eulerAngles.y + this.gravityY * (float) this.rotationNum;
-		float num = this.lastTarget.y + this.height + (float) this.heightDamp * this.gravityX;
+		float y = this.target.eulerAngles.y + this.gravityY * this.rotationNum;
+		float num = this.lastTarget.y + this.height + this.heightDamp * this.gravityX;
 		float y2 = this.meTransform.eulerAngles.y;
 		float num2 = this.meTransform.position.y;
 		y2 = Mathf.LerpAngle(y2, y, this.rotationDamping * Time.deltaTime);
-		num2 = Mathf.Lerp(num2, num, (float) this.heightDamping * Time.deltaTime);
+		num2 = Mathf.Lerp(num2, num, this.heightDamping * Time.deltaTime);
 		Quaternion t = Quaternion.Euler(0f, y2, 0f);
 		this.meTransform.position = this.lastTarget;
 		this.meTransform.position = this.meTransform.position - t * Vector3.forward * this.distance;
-		float y3 = num2;
 		Vector3 position = this.meTransform.position;
-		float num3 = position.y = y3;
-		position.y = num3;
+		position.y = num2;
 		this.meTransform.position = position;
 	}
 
 	public IEnumerator Waiting()
 	{
 		yield return new WaitForSeconds(2f);
-		if (this.ifChangePanel && (bool) this.controlPanel)
+		if (this.ifChangePanel && this.controlPanel)
 		{
 			this.controlPanel.StartPanel1();
 			this.controlPanel.StartPanel2();

@@ -52,7 +52,7 @@ public class Eat : MonoBehaviour
 			if (this.changeBig)
 			{
 				this.move = (MovePig) other.GetComponent("MovePig");
-				if ((bool) this.move)
+				if (this.move)
 				{
 					this.move.BeBig(this.howBigRate, this.changeBigTime);
 				}

@@ -8,6 +8,6 @@ public class LookSkyScene2 : MonoBehaviour
 
 	public void Update()
 	{
-		this.transform.Translate(Time.deltaTime * (float) this.speed, 0f, 0f);
+		this.transform.Translate(Time.deltaTime * this.speed, 0f, 0f);
 	}
 }

@@ -12,6 +12,6 @@ public class Rotation1 : MonoBehaviour
 
 	public void Update()
 	{
-		this.transform.Rotate(Time.deltaTime * (float) this.speed, 0f, 0f);
+		this.transform.Rotate(Time.deltaTime * this.speed, 0f, 0f);
 	}
 }

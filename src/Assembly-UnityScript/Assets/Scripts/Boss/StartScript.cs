@@ -25,10 +25,8 @@ public class StartScript : MonoBehaviour
 	{
 		if (this.nowFade)
 		{
-			float num = this.fadeCube.renderer.material.color.a + Time.deltaTime * 3f;
 			Color color = this.fadeCube.renderer.material.color;
-			float num2 = color.a = num;
-			color.a = num2;
+			color.a += Time.deltaTime * 3f;
 			this.fadeCube.renderer.material.color = color;
 		}
 	}
