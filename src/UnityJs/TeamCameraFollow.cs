@@ -138,11 +138,11 @@ public class TeamCameraFollow : MonoBehaviour {
 			Destroy(tap);
 			//当男孩还活着时
 			if(boy) {
-				int list = Random.Range(0,2);
+				int wordNum = Random.Range(0,2);
 				//当此函数调用时
 				if(ifword) {
 					//如果生成0，就显示对白1
-					if(list == 0 && word) {
+					if(wordNum == 0 && word) {
 						word.renderer.material.SetTexture("_MainTex",waitingforme);
 						ifword = false;
 					}
@@ -171,11 +171,11 @@ public class TeamCameraFollow : MonoBehaviour {
 			}
 			//当女孩还活着时
 			if(girl) {
-				int list2 = Random.Range(0,2);
+				int wordNum = Random.Range(0,2);
 				//现在还不激活或者一开始没调用此函数时
 				if(ifword == true && word) {
 					//如果是0就调用这个对白
-					if(list2 == 0) {
+					if(wordNum == 0) {
 						word.renderer.material.SetTexture("_MainTex",helpme);
 						ifword = false;
 					}

@@ -145,14 +145,14 @@ public class CameraFollow : MonoBehaviour
 		else
 		{
 			UnityEngine.Object.Destroy(this.tap);
-			GameObject gameObject = GameObject.FindWithTag("boy");
-			GameObject gameObject2 = GameObject.FindWithTag("girl");
-			if (gameObject)
+			GameObject boy = GameObject.FindWithTag("boy");
+			GameObject girl = GameObject.FindWithTag("girl");
+			if (boy)
 			{
-				int min = UnityEngine.Random.Range(0, 2);
+				int wordNum = UnityEngine.Random.Range(0, 2);
 				if (this.ifword)
 				{
-					if (min == 0)
+					if (wordNum == 0)
 					{
 						this.word.renderer.material.SetTexture("_MainTex", this.waitingforme);
 						this.ifword = false;
@@ -163,15 +163,15 @@ public class CameraFollow : MonoBehaviour
 						this.ifword = false;
 					}
 				}
-				MovePig movePig = (MovePig) gameObject.GetComponent("MovePig");
-				if (movePig.speed > 0)
+				MovePig boyMove = (MovePig) boy.GetComponent("MovePig");
+				if (boyMove.speed > 0)
 				{
-					movePig.speed -= 4;
-					movePig.jumpSpeed = 0;
+					boyMove.speed -= 4;
+					boyMove.jumpSpeed = 0;
 				}
 				else
 				{
-					movePig.speed = 0;
+					boyMove.speed = 0;
 				}
 				this.downOver.renderer.material.SetTexture("_MainTex", this.noGirl);
 				if (this.score > this.maxScore)
@@ -183,12 +183,12 @@ public class CameraFollow : MonoBehaviour
 					this.farmCube.renderer.material.SetTexture("_MainTex", this.cubeNoGirl);
 				}
 			}
-			if (gameObject2)
+			if (girl)
 			{
-				int min2 = UnityEngine.Random.Range(0, 2);
+				int wordNum = UnityEngine.Random.Range(0, 2);
 				if (this.ifword)
 				{
-					if (min2 == 0)
+					if (wordNum == 0)
 					{
 						this.word.renderer.material.SetTexture("_MainTex", this.helpme);
 						this.ifword = false;
@@ -199,15 +199,15 @@ public class CameraFollow : MonoBehaviour
 						this.ifword = false;
 					}
 				}
-				MovePig movePig2 = (MovePig) gameObject2.GetComponent("MovePig");
-				if (movePig2.speed > 0)
+				MovePig girlMove = (MovePig) girl.GetComponent("MovePig");
+				if (girlMove.speed > 0)
 				{
-					movePig2.speed -= 4;
-					movePig2.jumpSpeed = 0;
+					girlMove.speed -= 4;
+					girlMove.jumpSpeed = 0;
 				}
 				else
 				{
-					movePig2.speed = 0;
+					girlMove.speed = 0;
 				}
 				this.downOver.renderer.material.SetTexture("_MainTex", this.noBoy);
 				if (this.score > this.maxScore)
@@ -241,17 +241,17 @@ public class CameraFollow : MonoBehaviour
 		{
 			return;
 		}
-		float y = this.target.eulerAngles.y + this.gravityY * this.rotationNum;
-		float num = this.lastTarget.y + this.height + this.heightDamp * this.gravityX;
-		float y2 = this.meTransform.eulerAngles.y;
-		float num2 = this.meTransform.position.y;
-		y2 = Mathf.LerpAngle(y2, y, this.rotationDamping * Time.deltaTime);
-		num2 = Mathf.Lerp(num2, num, this.heightDamping * Time.deltaTime);
-		Quaternion t = Quaternion.Euler(0f, y2, 0f);
+		float wantedRotationAngle = this.target.eulerAngles.y + this.gravityY * this.rotationNum;
+		float wantedHeight = this.lastTarget.y + this.height + this.heightDamp * this.gravityX;
+		float currentRotationAngle = this.meTransform.eulerAngles.y;
+		float currentHeight = this.meTransform.position.y;
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * Time.deltaTime);
+		Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		this.meTransform.position = this.lastTarget;
-		this.meTransform.position = this.meTransform.position - t * Vector3.forward * this.distance;
+		this.meTransform.position = this.meTransform.position - currentRotation * Vector3.forward * this.distance;
 		Vector3 position = this.meTransform.position;
-		position.y = num2;
+		position.y = currentHeight;
 		this.meTransform.position = position;
 	}
 
