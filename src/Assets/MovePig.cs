@@ -49,8 +49,8 @@ public class MovePig : MonoBehaviour  {
 	private int hillLong=100;
 	private float timeNow;//记录每次开始移动的时间
 	public AudioSource eatSound;
-	private bool f1 = true;
-	private bool f3 =true;
+	private bool ifSaveSpeed = true;
+	private bool ifAddSpeed =true;
 	public void Start () {
 		animation.wrapMode=WrapMode.Loop;//动画模式为循环动画
 		animation["run"].wrapMode=WrapMode.Loop;
@@ -119,7 +119,7 @@ public class MovePig : MonoBehaviour  {
 			if(isRun &&notFall)//加速状态下且在平地上
 			{
 				speed=(int)saveSpeed;
-				f1=true;
+				ifSaveSpeed=true;
 				GameObject go =GameObject.FindWithTag("control");
 				BehindGo behindGo=(BehindGo)go.GetComponent("BehindGo");
 				behindGo.IfBehind();
@@ -188,7 +188,7 @@ public class MovePig : MonoBehaviour  {
 		}
 		//当加速时保证 相应的状态只调用一次
 
-		if(f1)
+		if(ifSaveSpeed)
 		{
 
 			saveSpeed=speed;
@@ -242,15 +242,15 @@ public class MovePig : MonoBehaviour  {
 		}			
 	}
 	public IEnumerator SetSpeed(int speed1,float stillTime){   
-		f1=false;
-		if(f3)
+		ifSaveSpeed=false;
+		if(ifAddSpeed)
 		{
 			speed+=10;
-			f3=false;
+			ifAddSpeed=false;
 		}
 		//停止的时间
 		yield return new WaitForSeconds (stillTime);
-		f3=true;
+		ifAddSpeed=true;
 		isRun=true;
 	}
 	public void OnControllerColliderHit(ControllerColliderHit hit){

@@ -27,7 +27,7 @@ public class TeamBehindGo : MonoBehaviour {
 	//猪加速的保持时间
 	public float stillTime = 1;
 	
-	private float avargeX;
+	private float distanceX;
 	
 	//跟在前面的猪
 	private GameObject frontPig;
@@ -86,10 +86,10 @@ public class TeamBehindGo : MonoBehaviour {
 			move = (TeamMovePig)frontPig.GetComponent("TeamMovePig");
 			
 			//获取前后两只猪的距离
-			avargeX = frontX - behindX;
+			distanceX = frontX - behindX;
 			
 			//如果后面的猪和前面的猪的距离大于了这个值，而且猪在正常状态下，就让后面的猪加速
-			if(avargeX > far && ifBehind == true && behindPig) {
+			if(distanceX > far && ifBehind == true && behindPig) {
 				movePig = (TeamMovePig)behindPig.GetComponent("TeamMovePig");
 				if(!movePig.ifDeath) 
 					movePig.StartCoroutine(movePig.SetSpeed(farSpeed,stillTime));

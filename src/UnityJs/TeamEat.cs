@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class TeamEat : MonoBehaviour {
-	private GameObject controlObeject;
+	private GameObject controlObject;
 	
 	//碰到图片触发的脚本
 	private TeamBehindGo behindGoScript;
@@ -25,8 +25,8 @@ public class TeamEat : MonoBehaviour {
 	
 	public void Awake() {
 		//初始化物体和脚本
-		controlObeject = GameObject.FindWithTag("control");
-		behindGoScript = (TeamBehindGo)controlObeject.GetComponent("TeamBehindGo");
+		controlObject = GameObject.FindWithTag("control");
+		behindGoScript = (TeamBehindGo)controlObject.GetComponent("TeamBehindGo");
 	}
 	
 	public void Update() {}

@@ -12,7 +12,7 @@ public class BehindGo : MonoBehaviour
 	public int far = 10;
 	public int farSpeed = 30;
 	public float stillTime = 1f;
-	private float avargeX;
+	private float distanceX;
 	private GameObject frontPig;
 	private MovePig movePig;
 	private GameObject kPig1;
@@ -61,8 +61,8 @@ public class BehindGo : MonoBehaviour
 			float frontX = frontTransform.position.x;
 			move = (MovePig) frontPig.GetComponent("MovePig");
 
-			avargeX = frontX - behindX;
-			if (avargeX > far && ifBehind && behindPig)
+			distanceX = frontX - behindX;
+			if (distanceX > far && ifBehind && behindPig)
 			{
 				movePig = (MovePig) behindPig.GetComponent("MovePig");
 				if (movePig.ifDeath == false)

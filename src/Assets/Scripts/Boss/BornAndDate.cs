@@ -25,7 +25,7 @@ public class BornAndDate : MonoBehaviour
 	public bool gameOver = false;
 	private string boyText;
 	private string girlText;
-	private int totleNum;
+	private int totalNum;
 	private GamePool boyGamePool;
 	private GamePool girlGamePool;
 	private Vector3 boyBeginPosition = new Vector3(-0.78f, 1f, 0f);
@@ -59,7 +59,7 @@ public class BornAndDate : MonoBehaviour
 	{
 		if (Time.time > nextBorn)
 		{
-			totleNum = girlListNum + boyListNum;
+			totalNum = girlListNum + boyListNum;
 
 			if (girlListNum > 0 && boyListNum > 0)
 			{

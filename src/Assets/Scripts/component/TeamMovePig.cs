@@ -127,9 +127,9 @@ public class TeamMovePig : MonoBehaviour
 				
 				//背后物体对象
 				GameObject backObject=GameObject.FindWithTag("control");
-				TeamBehindGo aFinger=(TeamBehindGo)backObject.GetComponent("TeamBehindGo");
+				TeamBehindGo behindGo=(TeamBehindGo)backObject.GetComponent("TeamBehindGo");
 	
-				aFinger.IfBehind();
+				behindGo.IfBehind();
 
 				isRun=false;
 			}

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Eat : MonoBehaviour
 {
-	private GameObject controlObeject = null;
+	private GameObject controlObject = null;
 
     private CameraFollow dateScript = null;
 
@@ -29,8 +29,8 @@ public class Eat : MonoBehaviour
 
 	public void Awake()
 	{
-		this.controlObeject = GameObject.FindWithTag("control");
-		this.behindGoScript = (BehindGo) this.controlObeject.GetComponent("BehindGo");
+		this.controlObject = GameObject.FindWithTag("control");
+		this.behindGoScript = (BehindGo) this.controlObject.GetComponent("BehindGo");
 	}
 
 	public void Update()
