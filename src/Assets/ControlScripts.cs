@@ -87,7 +87,7 @@ public class ControlScripts : MonoBehaviour  {
 	}
 	
 	public void SendPosition(string param){
-		string[] dataParts =param.Split(","[0]);
+		string[] dataParts =param.Split(',');
 		if(dataParts.Length==3)
 		{
 			float x=float.Parse(dataParts[0]);

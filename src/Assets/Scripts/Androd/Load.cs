@@ -13,10 +13,9 @@ public class LevelLoader : MonoBehaviour
 	{
 		if (nowFade)
 		{
-			float fade = fadeCube.renderer.material.color.a + Time.deltaTime * 3f;
-			Color color1 = fadeCube.renderer.material.color;
-			color1.a = fade;
-			fadeCube.renderer.material.color = color1;
+			Color color = fadeCube.renderer.material.color;
+			color.a += Time.deltaTime * 3f;
+			fadeCube.renderer.material.color = color;
 		}
 	}
 

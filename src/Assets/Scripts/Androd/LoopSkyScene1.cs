@@ -31,9 +31,8 @@ public class LoopSkyScene1 : MonoBehaviour
 			{
 				i++;
 				ii = i % 2;
-				float first = skyTwo.transform.position.x + 7 - 0.1f;
 				Vector3 pos = skyOne.transform.position;
-				pos.x = first;
+				pos.x = skyTwo.transform.position.x + 7 - 0.1f;
 				skyOne.transform.position = pos;
 			}
 		}
@@ -43,10 +42,9 @@ public class LoopSkyScene1 : MonoBehaviour
 			{
 				i++;
 				ii = i % 2;
-				float first1 = skyOne.transform.position.x + 7 - 0.1f;
-				Vector3 pos1 = skyTwo.transform.position;
-				pos1.x = first1;
-				skyTwo.transform.position = pos1;
+				Vector3 pos = skyTwo.transform.position;
+				pos.x = skyOne.transform.position.x + 7 - 0.1f;
+				skyTwo.transform.position = pos;
 			}
 		}
 	}

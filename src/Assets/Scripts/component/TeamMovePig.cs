@@ -227,7 +227,6 @@ public class TeamMovePig : MonoBehaviour
 	{
 		bool hit=true;
 		RaycastHit hitToGround;
-		hitToGround=new RaycastHit();
 		if(Physics.Raycast(myTransform.position,-Vector3.up,out hitToGround))
 		{
 			if(hitToGround.distance>5)
