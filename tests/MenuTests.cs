@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J1 splash, J2 menu, J3 level select.
+// The splash, the menu, the level select.
 public class MenuTests
 {
 	[Fact]

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The single run, level "2": J4 running pigs, J5 following, J6 score, J7 items and rocks, J8 breeding and game over,
-// J9 scenery, J10 first-run hint.
+// The single run, level "2": running pigs, following, score, items and rocks, breeding and game over, scenery,
+// the first-run hint.
 public class RunTests
 {
 	[Fact]

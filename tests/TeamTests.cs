@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The team run, level "teamwork": J11 the player's pig and the team, J12 the partner's pig.
+// The team run, level "teamwork": the player's pig and the team, the partner's pig.
 public class TeamTests
 {
 	[Fact]
